@@ -2,7 +2,7 @@ URL = http://127.0.0.1:8080/WebForm1.aspx
 
 src/bin/WebForm1.dll: src/WebForm1.aspx.cs
 	mkdir -p src/bin
-	mcs -target:library -r:System.Web -r:System.Data -out:$@ $<
+	mcs -target:library -r:System.Web -r:System.Data -r:System.Configuration -out:$@ $<
 
 run: src/bin/WebForm1.dll
 	python3 stubs/sqlserver.py & echo $$! > run.pids

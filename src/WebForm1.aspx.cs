@@ -66,7 +66,7 @@ namespace 控件事件
 		//从数据库中返回员工姓名
 		private DataSet LoadEmployee()
 		{
-			System.Data.SqlClient.SqlConnection dba=new System.Data.SqlClient.SqlConnection("server=(local);uid=sa;pwd=;database=NorthWind");
+			System.Data.SqlClient.SqlConnection dba=new System.Data.SqlClient.SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["NorthWind"].ConnectionString);
 			DataSet table=new DataSet();
 			string sql="select FirstName,LastName from employees";
 			System.Data.SqlClient.SqlCommand dc=new System.Data.SqlClient.SqlCommand(sql,dba);
@@ -114,13 +114,13 @@ namespace 控件事件
 			{
 			
 				// The label text read here still includes the font markup added during data
-				// binding.
-				string employee=((Label)e.Item.FindControl("FirstName")).Text+" "+((Label)e.Item.FindControl("LastName")).Text+"Called Event1";
+				// binding, so the tags are stripped before the name goes into the alert.
+				string employee=System.Text.RegularExpressions.Regex.Replace(((Label)e.Item.FindControl("FirstName")).Text+" "+((Label)e.Item.FindControl("LastName")).Text,"<[^>]*>","")+" Called Event1";
 				Response.Write("<script>alert('"+HttpUtility.JavaScriptStringEncode(employee)+"')</script>");
 			}
 			else if(e.CommandName=="Event2")
 			{
-				string employee=((Label)e.Item.FindControl("FirstName")).Text+" "+((Label)e.Item.FindControl("LastName")).Text+"Called Event2";
+				string employee=System.Text.RegularExpressions.Regex.Replace(((Label)e.Item.FindControl("FirstName")).Text+" "+((Label)e.Item.FindControl("LastName")).Text,"<[^>]*>","")+" Called Event2";
 				Response.Write("<script>alert('"+HttpUtility.JavaScriptStringEncode(employee)+"')</script>");
 
 			}

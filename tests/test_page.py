@@ -22,4 +22,4 @@ def test_row_commands_alert_that_rows_employee():
 		form[re.findall(r'name="([^"]+btn%s)"' % event, page)[row]] = event
 		alert = re.search(r"<script>alert\('(.*?)'\)</script>", fetch(form)).group(1)
 		last, first = EMPLOYEES[row]
-		assert json.loads('"%s"' % alert) == '<font color=blue>%s</font> <font color=lightgreen>%s</font>Called %s' % (first, last, event)
+		assert json.loads('"%s"' % alert) == '%s %s Called %s' % (first, last, event)
