@@ -115,12 +115,12 @@ namespace 控件事件
 			
 				// The label text read here still includes the font markup added during data
 				// binding, so the tags are stripped before the name goes into the alert.
-				string employee=System.Text.RegularExpressions.Regex.Replace(((Label)e.Item.FindControl("FirstName")).Text+" "+((Label)e.Item.FindControl("LastName")).Text,"<[^>]*>","")+" Called Event1";
+				string employee=System.Text.RegularExpressions.Regex.Replace(((Label)e.Item.FindControl("firstName")).Text+" "+((Label)e.Item.FindControl("LastName")).Text,"<[^>]*>","")+" Called Event1";
 				Response.Write("<script>alert('"+HttpUtility.JavaScriptStringEncode(employee)+"')</script>");
 			}
 			else if(e.CommandName=="Event2")
 			{
-				string employee=System.Text.RegularExpressions.Regex.Replace(((Label)e.Item.FindControl("FirstName")).Text+" "+((Label)e.Item.FindControl("LastName")).Text,"<[^>]*>","")+" Called Event2";
+				string employee=System.Text.RegularExpressions.Regex.Replace(((Label)e.Item.FindControl("firstName")).Text+" "+((Label)e.Item.FindControl("LastName")).Text,"<[^>]*>","")+" Called Event2";
 				Response.Write("<script>alert('"+HttpUtility.JavaScriptStringEncode(employee)+"')</script>");
 
 			}
