@@ -66,14 +66,14 @@ namespace 控件事件
 		//从数据库中返回员工姓名
 		private DataSet LoadEmployee()
 		{
-			System.Data.SqlClient.SqlConnection dba=new System.Data.SqlClient.SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["NorthWind"].ConnectionString);
-			DataSet table=new DataSet();
+			System.Data.SqlClient.SqlConnection connection=new System.Data.SqlClient.SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["NorthWind"].ConnectionString);
+			DataSet dataSet=new DataSet();
 			string sql="select FirstName,LastName from employees";
-			System.Data.SqlClient.SqlCommand dc=new System.Data.SqlClient.SqlCommand(sql,dba);
-			System.Data.SqlClient.SqlDataAdapter ds=new System.Data.SqlClient.SqlDataAdapter(sql,dba);
-			ds.SelectCommand=dc;
-			ds.Fill(table);
-			return table;
+			System.Data.SqlClient.SqlCommand command=new System.Data.SqlClient.SqlCommand(sql,connection);
+			System.Data.SqlClient.SqlDataAdapter adapter=new System.Data.SqlClient.SqlDataAdapter(sql,connection);
+			adapter.SelectCommand=command;
+			adapter.Fill(dataSet);
+			return dataSet;
 		}
 		//为控件添加客户端 OnClick 事件
 		private void Repeater1_ItemCreated(object sender, RepeaterItemEventArgs e)
